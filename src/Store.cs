@@ -18,9 +18,9 @@ public class Store : MonoBehaviour {
 
 	public void userCompletedChartboostVideo(){
 
-		GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().DisplayPopUp ();
-		GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().popUpHeadingText.text = "Congratulations";
-		GameObject.Find ("PopUpManager").GetComponent<PopUpManager> ().popUpMessageText.text = "You have earned 100 bucks";
+		GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().DisplayPopUp ();
+		GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().popUpHeadingText.text = "Congratulations";
+		GameObject.Find ("PopupManager").GetComponent<PopUpManager> ().popUpMessageText.text = "You have earned 100 bucks";
 		// The label refresh below rereads CurrentCash, so it shows the reward only once addBucks
 		// has stored it there.
 		GameObject.Find ("GlobalGameObject").GetComponent<GlobalGameObject> ().addBucks (100);

@@ -1,4 +1,4 @@
-// The start: does the host's part that the engine would. It composes scenes 0 (main menu),
+// Does the host's part that the engine would: it composes scenes 0 (main menu),
 // 1 (loading) and 2 (the gameplay level, not in this project: empty) from the game's classes,
 // then turns each typed line into a button click or a key press and runs the frames after it.
 using System;

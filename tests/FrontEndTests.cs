@@ -5,11 +5,11 @@ using Xunit;
 
 // Each test types its lines into the scenes as the Player composes them, from empty PlayerPrefs,
 // and reads what the engine stand-in prints.
-public class Jobs {
+public class FrontEndTests {
 
 	StringWriter printed = new StringWriter ();
 
-	public Jobs () {
+	public FrontEndTests () {
 		File.Delete ("PlayerPrefs.txt");
 		Console.SetOut (printed);
 		Player.Start ();
